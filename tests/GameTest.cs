@@ -45,8 +45,8 @@ public abstract class GameTest
 	protected static void Escape() => Program.Run("key escape");
 	protected static string Scene => Application.loadedLevelName;
 	protected static bool Drew(string kind, string text) => GUI.Drawn.Any(d => d.kind == kind && d.text == text);
-	protected static string Text(string name) => GameObject.Find(name).GetComponent<GUIText>().text;
-	protected static Transform Ship => GameObject.Find("Ship").transform;
+	protected static string Text(string name) => Object.FindObjectsOfType<GUIText>().Single(t => t.gameObject.name == name).text;
+	protected static Transform Ship => One<PlayerScript>().transform;
 
 	protected static void Tap(string caption)
 	{
@@ -54,6 +54,7 @@ public abstract class GameTest
 		Program.Run("tap " + caption);
 	}
 
+	protected static T One<T>() where T : Component => Object.FindObjectsOfType<T>().Single();
 	protected static MoveScript[] Spawned() => Object.FindObjectsOfType<MoveScript>();
 
 	/// <summary>Puts a copy of the scene's prefab on the ship, for the next frame to meet.</summary>

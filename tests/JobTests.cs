@@ -42,8 +42,8 @@ public class JobTests : GameTest
 		Assert.Equal("2 m", Text("DistanceGO"));
 		Assert.Equal("7", Text("CoinsGO"));
 
-		var background = GameObject.Find("Background").GetComponent<ScrollingScriptFull>();
-		var glacier = GameObject.Find("Glacier").GetComponent<ScrollingScriptGlacier>();
+		var background = One<ScrollingScriptFull>();
+		var glacier = One<ScrollingScriptGlacier>();
 		ScrollingScriptFull.score = 4500;
 		float x = background.transform.position.x;
 		Frames(1);
@@ -316,7 +316,7 @@ public class JobTests : GameTest
 		Open("Scene1");
 		Frames(1);
 		Tap("SoundTexture");
-		Assert.True(GameObject.Find("Sound").GetComponent<AudioSource>().mute);
+		Assert.True(One<AudioSource>().mute);
 		Frames(1);
 		Assert.True(Drew("button", "MuteTexture"));
 		Meet(Coin);
@@ -327,7 +327,7 @@ public class JobTests : GameTest
 		Assert.DoesNotContain(lines, l => l == "sound coinSound" || l == "sound shieldSound" || l == "sound killedSound");
 
 		Tap("MuteTexture");
-		Assert.False(GameObject.Find("Sound").GetComponent<AudioSource>().mute);
+		Assert.False(One<AudioSource>().mute);
 	}
 
 	[Fact]

@@ -9,8 +9,8 @@ public class RuleTests : GameTest
 	public void Speed_keeps_the_last_band_on_an_exact_multiple_and_stops_rising_at_the_top()
 	{
 		Open("Scene1");
-		var background = GameObject.Find("Background").GetComponent<ScrollingScriptFull>();
-		var glacier = GameObject.Find("Glacier").GetComponent<ScrollingScriptGlacier>();
+		var background = One<ScrollingScriptFull>();
+		var glacier = One<ScrollingScriptGlacier>();
 		ScrollingScriptFull.score = 5000;
 		Frames(1);
 		HealthScript.hp = 0;

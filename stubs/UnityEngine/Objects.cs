@@ -85,8 +85,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
-
-		public static GameObject Find(string name) => Engine.scene.FirstOrDefault(g => g.name == name);
 	}
 
 	public class Component : Object
