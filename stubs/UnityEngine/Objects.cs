@@ -120,18 +120,17 @@ namespace UnityEngine
 				}
 		}
 
-		internal bool Has(string message)
+		MethodInfo Method(string message)
 		{
 			var key = (GetType(), message);
 			if (!messages.TryGetValue(key, out var m))
 				messages[key] = m = GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			return m != null;
+			return m;
 		}
 
-		internal void Send(string message, params object[] args)
-		{
-			if (Has(message)) messages[(GetType(), message)].Invoke(this, args);
-		}
+		internal bool Has(string message) => Method(message) != null;
+
+		internal void Send(string message, params object[] args) => Method(message)?.Invoke(this, args);
 	}
 
 	public class Transform : Component
