@@ -73,7 +73,8 @@ public class HealthScript : MonoBehaviour {
 			else if (shot.isEnemy == isPlayer) {
 				Destroy(shot.gameObject);
 				SpecialEffectshelper.Instance.Electric_damage(shot.transform.position);
-				SoundEffectsHelper.Instance.MakeExplosionSound();
+				if(!SoundEffectsHelper.Mute)
+					SoundEffectsHelper.Instance.MakeExplosionSound();
 				
 				// Without a shield the hit is fatal; with one, the shield absorbs the hit and is
 				// lost.

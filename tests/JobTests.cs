@@ -311,7 +311,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Mute_silences_the_background_and_the_coin_shield_and_killed_sounds()
+	public void Mute_silences_the_background_and_every_effect_sound()
 	{
 		Open("Scene1");
 		Frames(1);
@@ -324,7 +324,7 @@ public class JobTests : GameTest
 		Meet(Enemy);
 		Meet(Enemy);
 		Assert.True(HealthScript.Killed);
-		Assert.DoesNotContain(lines, l => l == "sound coinSound" || l == "sound shieldSound" || l == "sound killedSound");
+		Assert.DoesNotContain(lines, l => l.StartsWith("sound "));
 
 		Tap("MuteTexture");
 		Assert.False(One<AudioSource>().mute);
