@@ -106,7 +106,7 @@ public class GenerateCoins : MonoBehaviour {
 	public GameObject object_103;
 	public GameObject object_104;
 	public float prefabRate;
-	public static bool Logitash = true;
+	public static bool LogicSetDue = true;
 	public string Coin_Num = "0";
 	private int randomNum;
 	private int random_add_sub;
@@ -129,10 +129,10 @@ public class GenerateCoins : MonoBehaviour {
 		// nothing there.
 		randomNum = Random.Range(0, 3);
 
-		// Logitash is static, so the one-shot spawn below happens once per run across every
+		// LogicSetDue is static, so the one-shot spawn below happens once per run across every
 		// GenerateCoins instance, not once per component. Coin_Num is compared by exact string
 		// value, so any other text matches no branch and spawns nothing.
-		if (Logitash && Coin_Num == "logic")
+		if (LogicSetDue && Coin_Num == "logic")
 		{
 			Instantiate(object_1);
 			Instantiate(object_2);
@@ -240,8 +240,8 @@ public class GenerateCoins : MonoBehaviour {
 			Instantiate(object_104);
 
 			// Clearing the flag here stops this full set from spawning again on later ticks until
-			// something sets Logitash back to true.
-			Logitash = false;
+			// something sets LogicSetDue back to true.
+			LogicSetDue = false;
 			// Reset the shared coin height and the local roll so this tick leaves no leftover
 			// random state behind.
 			MoveScript.randomy_clone_coin = 0f;

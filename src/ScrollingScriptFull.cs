@@ -4,7 +4,7 @@
  * rendered children. Start collects the children that have a renderer and sorts them by x. Each
  * Update then picks the speed tier and stops movement once HealthScript.Killed is set. It then
  * translates by speed times direction times frame time. In looping mode it also advances the
- * score, raises GenerateCoins.Logitash and moves the leftmost off-screen child after the rightmost
+ * score, raises GenerateCoins.LogicSetDue and moves the leftmost off-screen child after the rightmost
  * one. The static score, distance, Coins and pause values are shared with other scripts and across
  * instances.
  */
@@ -349,7 +349,7 @@ public class ScrollingScriptFull : MonoBehaviour {
 			// The flag is set on every frame the score sits on a multiple of 7000, including 0 and
 			// while pause holds the score.
 			if(score % 7000== 0){
-			 GenerateCoins.Logitash = true;}
+			 GenerateCoins.LogicSetDue = true;}
 
             // Null only when no child had a renderer.
             Transform firstChild = backgroundPart.FirstOrDefault();

@@ -30,7 +30,7 @@ public abstract class GameTest
 		PlayerScript.countdown = 0;
 		PlayerScript.cancelPressed = SoundEffectsHelper.Mute = false;
 		GenerateShield.ShieldprefabRate = 15;
-		GenerateCoins.Logitash = true;
+		GenerateCoins.LogicSetDue = true;
 		MoveScript.randomx_clone_enemy = MoveScript.randomy_clone_coin = 0;
 		foreach (var key in new[] { "Coins", "HighScore", "Distance" }) PlayerPrefs.SetInt(key, 0);
 	}

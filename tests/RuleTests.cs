@@ -41,9 +41,9 @@ public class RuleTests : GameTest
 	{
 		Open("Scene1");
 		Frames(60);
-		Assert.False(GenerateCoins.Logitash);
+		Assert.False(GenerateCoins.LogicSetDue);
 		ScrollingScriptFull.score = 6999;
 		Frames(1);
-		Assert.True(GenerateCoins.Logitash);
+		Assert.True(GenerateCoins.LogicSetDue);
 	}
 }
