@@ -29,15 +29,15 @@ public class HealthScript : MonoBehaviour {
 		if (Shield == true) {
 			// Drawn only while a shield is held; at 1280 px wide the box starts about 180 px in
 			// and is about 64 px wide.
-			GUI.Box (new Rect (Screen.width / 7.1f, 1, Screen.width / 19.9f, (int)Screen.height / 8), string.Empty);
-			GUI.Label (new Rect (Screen.width / 7, 2, Screen.width / 20, (int)Screen.height / 8), shieldTexture);
+			GUI.Box (new Rect (Screen.width / 7.1f, 1, Screen.width / 19.9f, Screen.height / 8), string.Empty);
+			GUI.Label (new Rect (Screen.width / 7, 2, Screen.width / 20, Screen.height / 8), shieldTexture);
 		}
 	}
 	
 	private void Start(){
 		RequestInterstitial ();
-		// -1 is Unity's never-sleep value, which keeps the screen awake during play.
-		Screen.sleepTimeout=(-1);
+		// Keeps the screen awake during play.
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;
 	}
 	
 	void Update () {
