@@ -42,7 +42,7 @@ public class HealthScript : MonoBehaviour {
 	
 	void Update () {
 	}
-	private void call(){
+	private void ShowAdAndOfferRetry(){
 		ShowInterstitial ();
 		// Set even when no ad was ready, so the retry flow does not depend on the ad.
 		WaitScript.Retry = true;
@@ -84,7 +84,7 @@ public class HealthScript : MonoBehaviour {
 							SoundEffectsHelper.Instance.MakeKilledSound();
 					}
 					Killed=true;
-					call ();
+					ShowAdAndOfferRetry ();
 					hp=0;
 				}
 				else{
