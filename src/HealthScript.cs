@@ -49,30 +49,30 @@ public class HealthScript : MonoBehaviour {
 	}
 
 	private void OnCollisionEnter2D(Collision2D otherCollider){
-		// Is this a shot or a ship?
-		MoveScript shot = otherCollider.gameObject.GetComponent<MoveScript>();
-		if (shot != null){
+		// Is this a spawned coin, shield or enemy?
+		MoveScript spawned = otherCollider.gameObject.GetComponent<MoveScript>();
+		if (spawned != null){
 			//its shield
-			if (shot.isShield == isPlayer){
+			if (spawned.isShield == isPlayer){
 				if(!SoundEffectsHelper.Mute)
 					SoundEffectsHelper.Instance.MakeShieldSound();
 				SpecialEffectshelper.Instance.Star(transform.position);
-				Destroy(shot.gameObject);
+				Destroy(spawned.gameObject);
 				Shield=true;
 				GenerateShield.ShieldprefabRate=0;
 			}
 			//its coins
-			else if (shot.isCoin == isPlayer) {
+			else if (spawned.isCoin == isPlayer) {
 				if(!SoundEffectsHelper.Mute)
 					SoundEffectsHelper.Instance.MakeCoinSound();
 				SpecialEffectshelper.Instance.Star(transform.position);
 				ScrollingScriptFull.Coins++;
-				Destroy(shot.gameObject);
+				Destroy(spawned.gameObject);
 		
 				}
-			else if (shot.isEnemy == isPlayer) {
-				Destroy(shot.gameObject);
-				SpecialEffectshelper.Instance.Electric_damage(shot.transform.position);
+			else if (spawned.isEnemy == isPlayer) {
+				Destroy(spawned.gameObject);
+				SpecialEffectshelper.Instance.Electric_damage(spawned.transform.position);
 				if(!SoundEffectsHelper.Mute)
 					SoundEffectsHelper.Instance.MakeExplosionSound();
 				
