@@ -61,11 +61,11 @@ public class GameOverScript : MonoBehaviour {
     	// Runs once per coin, plus once at zero. With 2 coins the frames show 2, 1 and 0 beside
     	// score +0, +25 and +50. Then currentCoins reaches -1 and the block stops.
     	if(PlayerScript.currentCoins*25 >= 0) {
-			CoinsGo.GetComponent<GUIText>().text = ((PlayerScript.currentCoins--)).ToString();
-			ScoreGO.GetComponent<GUIText>().text = ((ScrollingScriptFull.score + addScore)).ToString();
+			CoinsGo.GetComponent<GUIText>().text = (PlayerScript.currentCoins--).ToString();
+			ScoreGO.GetComponent<GUIText>().text = (ScrollingScriptFull.score + addScore).ToString();
 			highScoreGO.GetComponent<GUIText>().text = PlayerScript.highScore.ToString();
 			// The distance shown is the score divided by ten, not the distance field.
-			DistanceGO.GetComponent<GUIText>().text = ((ScrollingScriptFull.score/10)).ToString();
+			DistanceGO.GetComponent<GUIText>().text = (ScrollingScriptFull.score/10).ToString();
     		addScore += 25;
     		WaitScript.coinUsed = 0;
     		}
